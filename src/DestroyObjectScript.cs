@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DestroyObjectScript : MonoBehaviour {
+
+	void OnBecameInvisible()
+	{
+		// Runs once no camera, the editor scene view included, still renders this object.
+		DestroyObject(gameObject);
+	}
+
+}

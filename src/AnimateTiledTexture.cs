@@ -26,6 +26,7 @@ class AnimateTiledTexture : MonoBehaviour {
 
     public void Play()
     {
+        StartCoroutine(updateTiling());
     }
 
     IEnumerator updateTiling() {

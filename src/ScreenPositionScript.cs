@@ -100,8 +100,8 @@ public class ScreenPositionScript : MonoBehaviour {
             }
         //this is from the bottom
         } else {
-            Vector2 bottom = guiCamera.camera.WorldToScreenPoint(new Vector3(renderer.bounds.min.y,
-                transform.position.y, transform.position.z));
+            Vector2 bottom = guiCamera.camera.WorldToScreenPoint(new Vector3(transform.position.x,
+                renderer.bounds.min.y, transform.position.z));
             Vector2 center = guiCamera.camera.WorldToScreenPoint(new Vector3(renderer.bounds.center.x,
                 renderer.bounds.center.y, transform.position.z));
 

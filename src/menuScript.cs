@@ -29,6 +29,18 @@ public class menuScript : MonoBehaviour
 	}
 	
 	
+	void OnEnable()
+	{
+		PlayGameServices.authenticationEvent += OnAuthCB;
+	}
+	
+	
+	void OnDisable()
+	{
+		PlayGameServices.authenticationEvent -= OnAuthCB;
+	}
+	
+	
 	void OnGUI()
 	{
 		GUI.skin = mySkin;

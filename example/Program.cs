@@ -16,9 +16,10 @@ while (!Engine.quit && (line = Console.ReadLine()) != null && line.Trim() != "qu
 	else if (line.StartsWith("touch "))
 	{
 		var eagle = GameObject.FindWithTag("eagle");
-		var other = Scenes.Find(line.Substring(6).Trim());
+		var name = line.Substring(6).Trim();
+		var other = Scenes.Find(name);
 		if (eagle == null || other == null || other.GetComponent<Collider>() == null)
-			Console.WriteLine("nothing to touch: " + line.Substring(6).Trim());
+			Console.WriteLine("nothing to touch: " + name);
 		else
 			Engine.Touch(eagle, other);
 	}

@@ -67,16 +67,8 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material sharedMaterial = new Material();
-		bool ownMaterial;
-		public Material material
-		{
-			get
-			{
-				if (!ownMaterial) sharedMaterial = new Material(sharedMaterial);
-				ownMaterial = true;
-				return sharedMaterial;
-			}
-		}
+		Material own;
+		public Material material => own ??= sharedMaterial = new Material(sharedMaterial);
 		public Bounds bounds => new Bounds(transform.position, transform.localScale);
 	}
 

@@ -55,8 +55,8 @@ namespace UnityEngine
 			foreach (var b in Behaviours().Where(b => !b.started))
 			{
 				b.started = true;
-				b.Send("OnEnable", new object[0]);
-				b.Send("Start", new object[0]);
+				b.Send("OnEnable");
+				b.Send("Start");
 			}
 			Broadcast("Update");
 			foreach (var r in routines.ToList())
@@ -84,9 +84,7 @@ namespace UnityEngine
 			nextLevel = null;
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine) => Step(owner, routine);
-
-		static void Step(MonoBehaviour owner, IEnumerator routine)
+		internal static void Step(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (owner.gameObject.removed || !routine.MoveNext()) return;
 			float wait = routine.Current is WaitForSeconds w ? w.seconds : 0;
@@ -99,7 +97,7 @@ namespace UnityEngine
 		static void Broadcast(string message)
 		{
 			foreach (var b in Behaviours())
-				if (b.started && b.enabled && !b.gameObject.removed) b.Send(message, new object[0]);
+				if (b.started && b.enabled) b.Send(message);
 		}
 
 		static void Remove(GameObject g)
@@ -107,7 +105,7 @@ namespace UnityEngine
 			if (g.removed) return;
 			foreach (var child in g.transform.children.ToList()) Remove(child.gameObject);
 			foreach (var b in g.components.OfType<Behaviour>())
-				if (b.started && b.enabled) b.Send("OnDisable", new object[0]);
+				if (b.started && b.enabled) b.Send("OnDisable");
 			g.removed = true;
 			g.transform.parent = null;
 			objects.Remove(g);

@@ -17,7 +17,8 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			var g = ((GameObject)original).Clone(((GameObject)original).name + "(Clone)");
+			var source = (GameObject)original;
+			var g = source.Clone(source.name + "(Clone)");
 			g.SetActive(true);
 			g.transform.position = position;
 			g.transform.rotation = rotation;
@@ -104,7 +105,7 @@ namespace UnityEngine
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-		internal void Send(string message, object[] args)
+		internal void Send(string message, params object[] args)
 		{
 			var m = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (m != null && m.GetParameters().Length == args.Length)
@@ -122,7 +123,7 @@ namespace UnityEngine
 			{
 				if (on == value) return;
 				on = value;
-				if (started) Send(value ? "OnEnable" : "OnDisable", new object[0]);
+				if (started) Send(value ? "OnEnable" : "OnDisable");
 			}
 		}
 	}
@@ -130,7 +131,7 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public static void print(object message) => Debug.Log(message);
-		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
 	}
 
 	public class Transform : Component

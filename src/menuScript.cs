@@ -10,6 +10,7 @@ public class menuScript : MonoBehaviour
 	private float areaWidth;
 	private float areaHeight;
 	public bool on = true;
+	private bool showBoardsOnSignIn;
 
 	private string birdsKilledLeaderBoard = "YOUR_LEADERBOARD_ID";
 	
@@ -68,11 +69,11 @@ public class menuScript : MonoBehaviour
 		}
 		else
 		{
-			// Signed out, High Scores asks for sign-in and opens the boards in the same click.
+			// Signed out, High Scores asks for sign-in; OnAuthCB opens the boards once it succeeds.
 			if (GUILayout.Button("High Scores", GUILayout.Height(buttonHeight)))
 			{
+				showBoardsOnSignIn = true;
 				PlayGameServices.authenticate();
-				PlayGameServices.showLeaderboards();
 			}
 		}
 
@@ -93,6 +94,11 @@ public class menuScript : MonoBehaviour
 	private void OnAuthCB(bool result)
 	{
 		Debug.Log("GPGUI: Got Login Response: " + result);
+		if (result && showBoardsOnSignIn)
+		{
+			PlayGameServices.showLeaderboards();
+		}
+		showBoardsOnSignIn = false;
 	}
 
 	public void deleteSavedGame ()

@@ -1,4 +1,4 @@
-// Stand-in for the PlayGameServices sign-in and leaderboard plug-in: a signed-in flag, no real account.
+// Stand-in for the PlayGameServices sign-in and leaderboard plug-in: a signed-in flag, no real account; sign-in answers on the next frame.
 using System;
 using UnityEngine;
 
@@ -9,11 +9,11 @@ public static class PlayGameServices
 
 	public static void attemptSilentAuthentication() => authenticationEvent?.Invoke(false);
 
-	public static void authenticate()
+	public static void authenticate() => Engine.nextFrame += () =>
 	{
 		signedIn = true;
 		authenticationEvent?.Invoke(true);
-	}
+	};
 
 	public static void signOut() => signedIn = false;
 	public static bool isSignedIn() => signedIn;

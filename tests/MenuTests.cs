@@ -22,6 +22,7 @@ public class MenuTests : Play
 		Assert.Contains("GPGUI: Got Login Response: False", log.ToString());
 		Assert.DoesNotContain("[Sign Out]", Engine.shown);
 		Click("High Scores");
+		Frames();
 		Assert.Contains("Got Login Response: True\nleaderboards shown", log.ToString());
 		Frames();
 		Assert.Contains("[Sign Out]", Engine.shown);
@@ -41,6 +42,7 @@ public class MenuTests : Play
 		Load("game");
 		log.GetStringBuilder().Clear();
 		PlayGameServices.authenticate();
+		Frames();
 		Assert.DoesNotContain("Got Login Response", log.ToString());
 	}
 

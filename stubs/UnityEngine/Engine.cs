@@ -14,6 +14,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<GameObject> doomed = new List<GameObject>();
 		internal static string clicked, nextLevel;
+		internal static Action nextFrame;
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
 
 		public static IEnumerable<GameObject> Objects => objects.Where(g => g.live).ToList();
@@ -58,6 +59,9 @@ namespace UnityEngine
 				b.Send("OnEnable");
 				b.Send("Start");
 			}
+			var due = nextFrame;
+			nextFrame = null;
+			due?.Invoke();
 			Broadcast("Update");
 			foreach (var r in routines.ToList())
 				if (Time.time + 0.0001f >= r.at && routines.Remove(r)) Step(r.owner, r.routine);

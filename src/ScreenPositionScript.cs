@@ -77,8 +77,8 @@ public class ScreenPositionScript : MonoBehaviour {
             y = Screen.height/2f;
         //this is positioned from the top of the screen
         } else if (fromTop) {
-            //position y of the center, the width of the object and then the
-            //width of the object + the xPixels
+            //position y of the center, the height of the object and then the
+            //height of the object + the yPixels
             Vector2 top = guiCamera.camera.WorldToScreenPoint(new Vector3(transform.position.x,
                 renderer.bounds.min.y, transform.position.z));
             Vector2 center = guiCamera.camera.WorldToScreenPoint(new Vector3(renderer.bounds.center.x,
@@ -86,7 +86,7 @@ public class ScreenPositionScript : MonoBehaviour {
             
             //get the distance between the top of the sprite and the center
             //to get the size of the object in pixels
-            float objectWidth = top.y - center.y;
+            float objectHeight = top.y - center.y;
 
             // Counted down from the top. Example: height 600, yPixels 50 gives y = 550.
             y = Screen.height - (yPixels);
@@ -107,10 +107,10 @@ public class ScreenPositionScript : MonoBehaviour {
 
             //get the distance between the bottom of the sprite and the center
             //to get the size of the object in pixels
-            float objectWidth = center.y - bottom.y;
+            float objectHeight = center.y - bottom.y;
 
             // y is yPixels plus the measured centre-to-bottom distance in pixels.
-            y = yPixels + objectWidth;
+            y = yPixels + objectHeight;
         }
 
         //updating

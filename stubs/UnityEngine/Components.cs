@@ -11,9 +11,9 @@ namespace UnityEngine
 		public int pixelHeight => Screen.height;
 		public static Camera main => GameObject.FindWithTag("MainCamera")?.camera;
 
-		float yaw => transform.rotation.euler.y * (float)Math.PI / 180;
-		Vector3 right => new Vector3((float)Math.Cos(yaw), 0, -(float)Math.Sin(yaw));
-		Vector3 forward => new Vector3((float)Math.Sin(yaw), 0, (float)Math.Cos(yaw));
+		float yaw => transform.rotation.euler.y * MathF.PI / 180;
+		Vector3 right => new Vector3(MathF.Cos(yaw), 0, -MathF.Sin(yaw));
+		Vector3 forward => new Vector3(MathF.Sin(yaw), 0, MathF.Cos(yaw));
 		float pixelsPerUnit => Screen.height / (2 * orthographicSize);
 		static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 

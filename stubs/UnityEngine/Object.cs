@@ -102,8 +102,7 @@ namespace UnityEngine
 		internal object Copy() => MemberwiseClone();
 		public Transform transform => gameObject.transform;
 		public Renderer renderer => gameObject.renderer;
-		public Rigidbody rigidbody => GetComponent<Rigidbody>();
-		T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
+		public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
 
 		internal void Send(string message, params object[] args)
 		{

@@ -42,7 +42,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static float Floor(float f) => (float)System.Math.Floor(f);
+		public static float Floor(float f) => System.MathF.Floor(f);
 	}
 
 	public static class Random
